@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component that only marks an object and carries no data.
+/// </summary>
+public class PersistenceMarker : MonoBehaviour{
+
+}
