@@ -106,6 +106,11 @@ public class interaccion : MonoBehaviour {
 				}
 			}   
 			
+			if (hit.collider.tag == "Carretilla" && Input.GetKeyDown("e"))
+			{
+				hit.collider.GetComponent<scriptCarretilla>().JointCarretilla();
+			}
+
 			// E toggles the shared door state.
 			if (hit.transform.tag == "Puerta" && Input.GetKeyDown("e"))
 			{

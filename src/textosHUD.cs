@@ -15,8 +15,11 @@ public class textosHUD : MonoBehaviour {
 			{
 				if (hit.collider.tag == "Semilla1")
 				{
-					// The seed hint is switched on here but never switched off by this script.
 					textoSemilla1.SetActive (true);
+				}
+				else
+				{
+					textoSemilla1.SetActive (false);
 				}
 				if (hit.collider.tag == "HachaObj") 
 				{
