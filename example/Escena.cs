@@ -233,7 +233,7 @@ public static class Escena
     }
 
     /// <summary>
-    /// Walks the player to 1.5 units in front of the target, at its own height, and turns the camera
+    /// Walks the player, keeping its height, to 1.5 units in front of the target and turns the camera
     /// to it. Refused while the first-person controller is off (the game is paused).
     /// </summary>
     public static bool Mirar(GameObject objetivo)
