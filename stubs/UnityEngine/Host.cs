@@ -60,7 +60,7 @@ namespace UnityEngine
             foreach (Call c in invokes.ToArray().Where(c => c.due <= Time.time + 0.0001f))
             {
                 if (c.rate > 0) c.due += c.rate; else invokes.Remove(c);
-                if (!c.target.destroyed) Send(c.target, c.method);
+                Send(c.target, c.method);
             }
             down.Clear(); up.Clear();
             foreach (Object o in destroyQueue.ToArray())
@@ -74,7 +74,7 @@ namespace UnityEngine
         }
 
         static IEnumerable<MonoBehaviour> Live() =>
-            objects.ToArray().Where(go => go.activeInHierarchy && !go.destroyed).SelectMany(go => go.GetComponents<MonoBehaviour>()).Where(mb => !mb.destroyed);
+            objects.ToArray().Where(go => go.activeInHierarchy).SelectMany(go => go.GetComponents<MonoBehaviour>());
 
         static void Run(string message)
         {
