@@ -94,7 +94,6 @@ namespace UnityEngine
             objects.Remove(go);
             if (destroy)
             {
-                go.destroyed = true;
                 go.components.ForEach(c => c.destroyed = true);
                 go.transform.parent?.children.Remove(go.transform);
             }
