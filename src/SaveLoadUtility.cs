@@ -54,23 +54,25 @@ public class SaveLoadUtility : MonoBehaviour {
 			sceneObjects.Add(so);
 		}
 
-		using (FileStream fichero = File.Create(RutaPartida(saveGameName)))
+		string ruta = RutaPartida(saveGameName);
+		using (FileStream fichero = File.Create(ruta))
 		{
 			new DataContractSerializer(typeof(SaveGame)).WriteObject(fichero, new SaveGame(saveGameName, DateTime.Now.ToString(), sceneObjects));
 		}
-		Debug.Log("Partida guardada: " + RutaPartida(saveGameName));
+		Debug.Log("Partida guardada: " + ruta);
 	}
 
 	public void LoadGame(string saveGameName)
 	{
-		if (!File.Exists(RutaPartida(saveGameName)))
+		string ruta = RutaPartida(saveGameName);
+		if (!File.Exists(ruta))
 		{
 			Debug.Log("No hay ninguna partida guardada con el nombre " + saveGameName);
 			return;
 		}
 
 		SaveGame partida;
-		using (FileStream fichero = File.OpenRead(RutaPartida(saveGameName)))
+		using (FileStream fichero = File.OpenRead(ruta))
 		{
 			partida = (SaveGame)new DataContractSerializer(typeof(SaveGame)).ReadObject(fichero);
 		}
