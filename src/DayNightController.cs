@@ -45,6 +45,7 @@ public class DayNightController : MonoBehaviour
         UpdateSun();
 
 	    //CALCUL DEL CICLE NIT/DIA
+        float horaAnterior = currentTimeOfDay;
         currentTimeOfDay += (Time.deltaTime / secondsInFullDay) * timeMultiplier;
             
         // Resetting to exactly 0 drops any overshoot, so each day is slightly longer than
@@ -58,7 +59,8 @@ public class DayNightController : MonoBehaviour
         }
 
         //COMENCA EL DIA
-        if(currentTimeOfDay >= 0.30 && currentTimeOfDay <= 0.302)
+        // The frame's step from horaAnterior meets the window, so a long frame does not skip it.
+        if(currentTimeOfDay >= 0.30 && horaAnterior <= 0.302)
         {
         	plantar = true;
             // seedDia makes the boxes spawn seeds once per wrap, not on every frame inside the

@@ -21,7 +21,7 @@ public class PersonajeInteractivo : MonoBehaviour {
     // Update is called once per frame
     void Update () {
 
-        if (cogible)
+        if (cogible && objetoCogido != null)
         {
             carry(objetoCogido);
             checkDrop();
@@ -95,9 +95,8 @@ public class PersonajeInteractivo : MonoBehaviour {
         }
 
 
-        // After eating, objetoCogido is null, so releasing Fire1 in the same frame would reach
-        // dropObject with nothing held.
-        if (Input.GetButtonUp("Fire1"))
+        // After eating nothing is held, so releasing Fire1 in the same frame drops nothing.
+        else if (Input.GetButtonUp("Fire1"))
         {
             dropObject();
         }

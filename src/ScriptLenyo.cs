@@ -64,6 +64,7 @@ public class ScriptLenyo : MonoBehaviour
         {
             // Removing the last log puts the fire out; lighting also requires tieneLenya above 0.
             col.GetComponent<scriptChimenea>().tieneLenya = col.GetComponent<scriptChimenea>().tieneLenya - 1;
+            quemandoLenya = false;
 
             if ( col.GetComponent<scriptChimenea>().tieneLenya == 0)
             {   

@@ -399,7 +399,7 @@ public class interaccion : MonoBehaviour {
                     }
 
                 }else {tocando = false;}
-		}
+		}else {tocando = false;}
 
         // Uses a separate 5-unit cast, so the water bar can show for plants beyond prompt range.
         if (Physics.Raycast(ray, out hit, 5f))
@@ -415,10 +415,12 @@ public class interaccion : MonoBehaviour {
             }
             else
             {
-                // Missing everything leaves the bar in its last state, since the else only runs on
-                // a hit.
                 CanvasDelAguaFalse();
             }
+        }
+        else
+        {
+            CanvasDelAguaFalse();
         }
 	}
 

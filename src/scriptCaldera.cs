@@ -404,12 +404,17 @@ public class scriptCaldera : MonoBehaviour {
 
     /// <summary>
     /// While the fire is lit, anything in the trigger is destroyed every physics step, including
-    /// the player's items. The flags drop through OnTriggerExit.
+    /// the player's items. A destroyed object raises no OnTriggerExit, so its flag drops here,
+    /// unless a recipe that Update has yet to brew waits on it.
     /// </summary>
     void OnTriggerStay(Collider col)
     {
         if (Encendido == true)
         {
+            if (SePuedeMezclar == false)
+            {
+                OnTriggerExit(col);
+            }
             Destroy(col.gameObject);
         }
     }

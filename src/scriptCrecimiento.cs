@@ -18,6 +18,9 @@ public class scriptCrecimiento : MonoBehaviour
     void Start () {
 
         gameObject.tag = "Flor";
+        x = transform.localScale.x;
+        y = transform.localScale.y;
+        z = transform.localScale.z;
         Tipo();
 		
 	}

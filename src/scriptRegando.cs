@@ -43,6 +43,7 @@ public class scriptRegando : MonoBehaviour {
 	void Regada()
 	{
 		ScriptDeCrecimiento.enabled = true;
+		CancelInvoke ("TiempoCrecimiento");
 		Invoke ("TiempoCrecimiento", duracionCrecimiento);
 	}
 }

@@ -305,7 +305,7 @@ public class JuegoTests
         Frames(2);
         scriptCrecimiento flor = Get<scriptCrecimiento>("Flor");
         Assert.Equal(3, flor.reservaAgua, 0);
-        Assert.True(Find("Flor").transform.localScale.x > 0.009f);
+        Assert.True(Find("Flor").transform.localScale.x > 0.509f);
         Assert.Equal(flor.reservaAgua, Get<RectTransform>("BarraAgua").sizeDelta.x, 1);
         Assert.All(Get<Image>("FondoAgua").GetComponentsInChildren<Image>(), i => Assert.True(i.enabled));
 
@@ -319,8 +319,17 @@ public class JuegoTests
     public void ASeedOnTheGardenBecomesAPlantThatGrowsWithWaterAndFruits()
     {
         Click("Start");
-        Carry("Semilla", "Jardin");
+        Look("Semilla");
+        Hold("Fire1");
+        Look("Jardin");
+        Frames(1);
         Assert.Null(Find("Semilla"));
+        // The planted seed is no longer carried, so Fire1 grabs the next thing.
+        Look("Fruto");
+        Look("Puerta");
+        Frames(1);
+        Release("Fire1");
+        Assert.Equal(0, Find("Fruto").transform.position.x, 1);
         GameObject planta = Find("Planta(Clone)");
         Assert.Equal(0.2f, planta.transform.position.y);
         Assert.False(planta.GetComponent<TempCrecimiento>().enabled);
@@ -365,6 +374,17 @@ public class JuegoTests
         Assert.Equal(0, Get<scriptChimenea>("Chimenea").tieneLenya);
         Assert.False(Get<scriptChimenea>("Chimenea").Encendida);
         Assert.Null(Find("FuegoChimenea"));
+
+        // A burning log carried out of the fireplace stops burning.
+        Look("Lenyo2");
+        Hold("Fire1");
+        Look("Chimenea");
+        Frames(1);
+        Press("e");
+        Look("Puerta");
+        Frames(61);
+        Assert.NotNull(Find("Lenyo2"));
+        Assert.Equal(0, Get<scriptChimenea>("Chimenea").tieneLenya);
     }
 
     [Theory]
@@ -389,6 +409,22 @@ public class JuegoTests
         Frames(0.2f);
         Assert.Equal(new Vector3(40, 0.1f, 0), Find(resultado + "(Clone)").transform.position);
         Assert.False(scriptCaldera.Encendido);
+    }
+
+    [Fact]
+    public void AnIngredientTheLitCauldronDestroysBrewsNothingLater()
+    {
+        Click("Start");
+        Carry("Pocion1", "Perolo");
+        Carry("SemillaD", "Perolo");
+        Look("BotonPerolo");
+        Press("e");
+        Carry("SemillaR", "Perolo");
+        Frames(3);
+        Assert.NotNull(Find("Semilla1(Clone)"));
+
+        Carry("Pocion2", "Perolo");
+        Assert.False(scriptCaldera.SePuedeMezclar);
     }
 
     [Fact]

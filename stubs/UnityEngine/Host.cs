@@ -94,6 +94,7 @@ namespace UnityEngine
             objects.Remove(go);
             if (destroy)
             {
+                go.destroyed = true;
                 go.components.ForEach(c => c.destroyed = true);
                 go.transform.parent?.children.Remove(go.transform);
             }

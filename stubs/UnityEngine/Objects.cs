@@ -27,6 +27,12 @@ namespace UnityEngine
             Host.objects.Where(go => includeInactive || go.activeInHierarchy).SelectMany(go => go.GetComponents<T>()).ToArray();
 
         public override string ToString() => name + " (" + GetType().Name + ")";
+
+        // As in Unity, a destroyed object compares equal to null.
+        public static bool operator ==(Object a, Object b) => a is null || a.destroyed ? b is null || b.destroyed : ReferenceEquals(a, b);
+        public static bool operator !=(Object a, Object b) => !(a == b);
+        public override bool Equals(object o) => ReferenceEquals(this, o);
+        public override int GetHashCode() => base.GetHashCode();
     }
 
     public class GameObject : Object
@@ -147,6 +153,8 @@ namespace UnityEngine
 
         public void InvokeRepeating(string methodName, float time, float repeatRate) =>
             Host.invokes.Add(new Host.Call { target = this, method = methodName, due = Time.time + time, rate = repeatRate });
+
+        public void CancelInvoke(string methodName) => Host.invokes.RemoveAll(c => c.target == this && c.method == methodName);
     }
 
     public class Collider : Component
