@@ -55,8 +55,8 @@ public class TempCrecimiento : MonoBehaviour {
 
 	void Madura(){
 		if (gameObject.layer == 11) {
-			ObjetoInteractivo sc = gameObject.AddComponent<ObjetoInteractivo>(); //Crear componente
-			Rigidbody rb = gameObject.AddComponent<Rigidbody>();
+			gameObject.AddComponent<ObjetoInteractivo>(); //Crear componente
+			gameObject.AddComponent<Rigidbody>();
 		}
 
 		if (gameObject.layer == 10) {

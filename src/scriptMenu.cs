@@ -51,24 +51,18 @@ public class scriptMenu : MonoBehaviour {
 		textCargado.SetActive(false);
 
 		//Captura el botón para añadirle una función que se lanza al pulsar ese botón
-		Button btnStart = botonIniciar.GetComponent<Button>();
 		// The Start button shares the Resume handler, so starting and resuming behave the same.
 		botonIniciar.onClick.AddListener (pulsarResume);
 
 		//Captura el botón para añadirle una función que se lanza al pulsar ese botón
-		Button btnReStart = botonReiniciar.GetComponent<Button>();
 		botonReiniciar.onClick.AddListener (pulsarRestart);
 
-		Button btnResume = botonPausa.GetComponent<Button> ();
 		botonPausa.onClick.AddListener (pulsarResume);
 
-		Button btnSave = botonSave.GetComponent<Button> ();
 		botonSave.onClick.AddListener (pulsarSave);
 
-		Button btnLoad = botonLoad.GetComponent<Button> ();
 		botonLoad.onClick.AddListener (pulsarLoad);
 
-		Button btnExit = botonExit.GetComponent<Button> ();
 		botonExit.onClick.AddListener (pulsarExit);
 	}
 
