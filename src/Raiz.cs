@@ -17,13 +17,13 @@ public class Raiz : MonoBehaviour {
 	void Florecer () {
 
         //Aleatorio
-        int rdn = Random.Range(0, 100);
+        int rnd = Random.Range(0, 100);
       
         //QUE EL OBJETO SE CREE EN EL MAPA
         if(flor == true)
         {
             // Of 0..99, values 85..99 (15) and 20..35 (16) pass, about a 31% chance per attempt.
-            if(rdn >= 85 || rdn >= 20 && rdn <= 35)
+            if(rnd >= 85 || rnd >= 20 && rnd <= 35)
             {   
                    Instantiate (Fruto, transform.position, Quaternion.identity);
              }           

@@ -429,19 +429,19 @@ public class interaccion : MonoBehaviour {
     {
         // GetComponentsInChildren includes FondoAgua's own Image, so the background toggles along
         // with the bar and icon.
-        Image[] albaras = FondoAgua.GetComponentsInChildren<Image>();
-        foreach (Image albara in albaras)
+        Image[] imagenes = FondoAgua.GetComponentsInChildren<Image>();
+        foreach (Image imagen in imagenes)
         {
-            albara.enabled = true;
+            imagen.enabled = true;
         }
     }
 
     void CanvasDelAguaFalse()
     {
-        Image[] albaras = FondoAgua.GetComponentsInChildren<Image>();
-        foreach (Image albara in albaras)
+        Image[] imagenes = FondoAgua.GetComponentsInChildren<Image>();
+        foreach (Image imagen in imagenes)
         {
-            albara.enabled = false;
+            imagen.enabled = false;
 
         }
     }
